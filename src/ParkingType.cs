@@ -1,0 +1,5 @@
+public enum ParkingType {
+	Boarding,
+	Alighting,
+	Both
+}

@@ -1,0 +1,6 @@
+public enum PassengerState {
+	Idle,
+	Walk,
+	Climb,
+	Exit
+}

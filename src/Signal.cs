@@ -1,0 +1,5 @@
+public enum Signal {
+	Red,
+	Green,
+	Yellow
+}

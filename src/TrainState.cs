@@ -1,0 +1,5 @@
+public enum TrainState {
+	MoveForward,
+	MoveBackward,
+	Stop
+}

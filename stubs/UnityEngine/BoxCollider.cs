@@ -1,0 +1,6 @@
+// Stand-in for the Unity 4 engine: BoxCollider.
+namespace UnityEngine {
+
+	public class BoxCollider : Collider {
+	}
+}

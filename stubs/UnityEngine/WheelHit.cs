@@ -1,0 +1,6 @@
+// Stand-in for the Unity 4 engine: WheelHit.
+namespace UnityEngine {
+
+	public struct WheelHit {
+	}
+}
