@@ -72,10 +72,10 @@ public class GameControlManager : MonoBehaviour
     private void Awake()
     {
         isPause = false ;
-        // ActiveBusNumber is always 4 here, so only the case 4 branches run. Values 1-4 use
-        // AllBus[0] and the Bus1 arrays, 5-8 use AllBus[1] and the Bus2 arrays, and 9 uses
-        // AllBus[2] and the school bus arrays.
-        ActiveBusNumber = 4;
+        // ActiveBusNumber is the bus chosen on the selection screen. Values 1-4 use AllBus[0]
+        // and the Bus1 arrays, 5-8 use AllBus[1] and the Bus2 arrays, and 9 uses AllBus[2] and
+        // the school bus arrays.
+        ActiveBusNumber = BusSelectionManager.selected_bus;
         // InsidePassengers gets its size here, before Start fills it. Its length has to match the
         // source array that SetInsideBusPassenger copies from, or the copy runs past the end.
         switch(ActiveBusNumber)
@@ -675,7 +675,7 @@ public class GameControlManager : MonoBehaviour
                 // then unlocks one more level only if this was the furthest unlocked level.
                 LevelSelectionManager.selected_level++;
 
-                if (LevelSelectionManager.UnlockedLevelNumber <= LevelSelectionManager.selected_level + 1)
+                if (LevelSelectionManager.UnlockedLevelNumber <= LevelSelectionManager.selected_level)
                 {
 
                     LevelSelectionManager.UnlockedLevelNumber++;

@@ -18,12 +18,12 @@ public class LevelSelectionManager : MonoBehaviour {
 		Debug.Log (UnlockedLevelNumber);
 								CurrentScreen = 0;
 								// Zero or a missing key means one unlocked level. Anything above
-								// five is then capped to five.
+								// the twenty levels is then capped to twenty.
 								UnlockedLevelNumber = (PlayerPrefs.GetInt ("BusSimulator2015_UnlockedLevel") != 0) ? PlayerPrefs.GetInt ("BusSimulator2015_UnlockedLevel") : 1;
 
-		if(UnlockedLevelNumber > 5)
+		if(UnlockedLevelNumber > 20)
 		{
-			UnlockedLevelNumber = 5;
+			UnlockedLevelNumber = 20;
 		}
 	}
 		
