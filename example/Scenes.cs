@@ -73,6 +73,7 @@ public static class Scenes {
 		script.OptionScreen = Make ("OptionScreen", menu);
 		script.Leaderboard = Make ("Leaderboard", menu);
 		script.Promtscreen = Make ("Promtscreen", menu);
+		script.Promtscreen.SetActive (false);
 		script.SoundButton = Sprite ("SoundButton", menu, 6);
 		script.MusicButton = Sprite ("MusicButton", menu, 6);
 		SoundOnOff settings = menu.AddComponent<SoundOnOff> ();
@@ -87,6 +88,7 @@ public static class Scenes {
 		screen.BusSelectionScreen = Make ("BusSelectionScreen", root);
 		screen.LevelSelectionScreen = Make ("LevelSelectionScreen", root);
 		screen.Promtscreen = Make ("Promtscreen", root);
+		screen.Promtscreen.SetActive (false);
 
 		BusSelectionManager buses = screen.BusSelectionScreen.AddComponent<BusSelectionManager> ();
 		buses.SelectedBusImage = Sprite ("SelectedBusImage", screen.BusSelectionScreen);
