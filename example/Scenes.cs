@@ -220,7 +220,7 @@ public static class Scenes {
 		return post;
 	}
 
-	static void Level () {
+	public static void Level () {
 		GameObject gameManager = Make ("GameManager");
 		GameControlManager manager = gameManager.AddComponent<GameControlManager> ();
 		manager.AllBus = new GameObject[3];

@@ -439,12 +439,14 @@ public class GameControlManager : MonoBehaviour
         // This runs once per completion, since islevelcompleted is cleared at the end. Reward
         // bands go by seconds left: (240,300], (180,240], (120,180] and (0,120]. If the time is
         // outside all of them, the last score_value is added again. For example, 200 s left on
-        // level index 7 adds 200.
+        // level index 7 adds 200. The band is the cleared level's: selected_level has already
+        // moved on to the next one.
         if (islevelcompleted == true)
         {
 
             Debug.Log("isLevelUp");
-            if (LevelSelectionManager.selected_level >= 0 && LevelSelectionManager.selected_level <= 4)
+            int clearedLevel = LevelSelectionManager.selected_level - 1;
+            if (clearedLevel >= 0 && clearedLevel <= 4)
             {
 
                 if (LevelTimer.missionTime > 240 && LevelTimer.missionTime <= 300)
@@ -481,7 +483,7 @@ public class GameControlManager : MonoBehaviour
 
             }
 
-            if (LevelSelectionManager.selected_level >= 5 && LevelSelectionManager.selected_level <= 9)
+            if (clearedLevel >= 5 && clearedLevel <= 9)
             {
 
                 if (LevelTimer.missionTime > 240 && LevelTimer.missionTime <= 300)
@@ -517,7 +519,7 @@ public class GameControlManager : MonoBehaviour
 
             }
 
-            if (LevelSelectionManager.selected_level >= 10 && LevelSelectionManager.selected_level <= 14)
+            if (clearedLevel >= 10 && clearedLevel <= 14)
             {
 
                 if (LevelTimer.missionTime > 240 && LevelTimer.missionTime <= 300)
@@ -553,7 +555,7 @@ public class GameControlManager : MonoBehaviour
 
             }
 
-            if (LevelSelectionManager.selected_level >= 15 && LevelSelectionManager.selected_level <= 19)
+            if (clearedLevel >= 15 && clearedLevel <= 19)
             {
 
                 if (LevelTimer.missionTime > 240 && LevelTimer.missionTime <= 300)
