@@ -201,8 +201,9 @@ public static class Scenes {
 		return ai;
 	}
 
-	static SignalPost Post (string name, GameObject system) {
+	static SignalPost Post (string name, GameObject system, float side) {
 		GameObject g = Make (name, system);
+		g.transform.localPosition = new Vector3 (side, 0, 0);
 		SignalPost post = g.AddComponent<SignalPost> ();
 		post.GreenOn = new Material { name = "GreenOn" };
 		post.GreenOff = new Material { name = "GreenOff" };
@@ -331,11 +332,11 @@ public static class Scenes {
 		lights.transform.position = new Vector3 (0, 0, 80);
 		TrafficSignal signal = lights.AddComponent<TrafficSignal> ();
 		signal.NumberOfSingal = 2;
-		signal.AllSignalPost = new GameObject[] { Post ("SignalPost1", lights).gameObject, Post ("SignalPost2", lights).gameObject };
+		signal.AllSignalPost = new GameObject[] { Post ("SignalPost1", lights, 5).gameObject, Post ("SignalPost2", lights, -5).gameObject };
 		GameObject zebra = Make ("ZebraCrossing");
 		TrafficSystemZebraCrossing crossing = zebra.AddComponent<TrafficSystemZebraCrossing> ();
 		crossing.NumberOfSingal = 2;
-		crossing.AllSignalPost = new GameObject[] { Post ("ZebraPost1", zebra).gameObject, Post ("ZebraPost2", zebra).gameObject };
+		crossing.AllSignalPost = new GameObject[] { Post ("ZebraPost1", zebra, 5).gameObject, Post ("ZebraPost2", zebra, -5).gameObject };
 		GameObject walker = Animated ("Pedestrian");
 		WalkingPeopleAI people = walker.AddComponent<WalkingPeopleAI> ();
 		people.ParentTrafficSystem = lights;

@@ -98,8 +98,11 @@ public class SoundManager : MonoBehaviour {
 		}
 		else
 		{
+			// Starting the idle loop only on the change to standing still, as the engine loop
+			// above.
 			if(is_idle_sound_playing  )
 			{
+				idleaudiosource.Play();
 				is_idle_sound_playing = false ;
 			}
 
