@@ -399,6 +399,7 @@ public class GameControlManager : MonoBehaviour
         isLevelFailed = false;
         isSignalBroken = false;
         isAmbulanceBehind = false;
+        divider_detected = false;
 
         countParkingTime = false;
 

@@ -97,7 +97,7 @@ public class RoadTests : Scene {
 	}
 
 	[Fact]
-	public void WrongSideTravelShowsItsNoticeOnceAndCostsTenHealth () {
+	public void WrongSideTravelShowsItsNoticeOnceALevelAndCostsTenHealth () {
 		GameControlManager manager = StartLevel ();
 		int health = BusHealth.bus_health;
 		MoveBus.is_wrongLane = true;
@@ -108,6 +108,12 @@ public class RoadTests : Scene {
 		Host.Run (5);
 		Assert.False (manager.SignalBreakNotification.activeSelf);
 		Assert.Equal (health - 10, BusHealth.bus_health);
+
+		MoveBus.is_wrongLane = false;
+		StartLevel ();
+		Scenes.Contact ("Bus1", "OnTriggerStay", "SignalPost2Stop");
+		Scenes.Contact ("RearTrigger", "OnTriggerExit", "SignalPost2Stop");
+		Assert.Equal (health - 15, BusHealth.bus_health);
 	}
 
 	[Fact]

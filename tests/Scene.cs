@@ -20,7 +20,6 @@ public abstract class Scene {
 		BusSelectionManager.selected_bus = bus;
 		LevelSelectionManager.selected_level = level;
 		LevelSelectionManager.UnlockedLevelNumber = unlocked;
-		GameControlManager.divider_detected = false;
 		GameControlManager.is_promt_activated = false;
 		Host.Load ("Level1");
 		Host.Frame ();

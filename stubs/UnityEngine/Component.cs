@@ -16,7 +16,6 @@ namespace UnityEngine {
 
 		public string tag {
 			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
 		}
 
 		internal override bool gone {

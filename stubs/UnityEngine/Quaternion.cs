@@ -11,7 +11,7 @@ namespace UnityEngine {
 		public float z;
 		public float w;
 
-		public Quaternion (float x, float y, float z, float w) {
+		internal Quaternion (float x, float y, float z, float w) {
 			this.x = x;
 			this.y = y;
 			this.z = z;
