@@ -8,7 +8,6 @@ namespace UnityEngine {
 
 		public Material sharedMaterial {
 			get { return sharedMaterials[0]; }
-			set { sharedMaterials[0] = value; }
 		}
 
 		public Material material {
