@@ -9,7 +9,9 @@ public static class Scenes {
 		Host.Register ("Splash", Splash);
 		Host.Register ("MainMenu", MainMenu);
 		Host.Register ("SelectionScreen", Selection);
-		Host.Register ("Level1", Level);
+		for (int n = 1; n <= 20; n++) {
+			Host.Register ("Level" + n, Level);
+		}
 	}
 
 	/// <summary>Delivers a contact to the named object from the named other collider, as the physics would.</summary>
@@ -165,6 +167,7 @@ public static class Scenes {
 		GameObject door = Solid ("BoardingPoint", bus);
 		door.transform.localPosition = new Vector3 (-1.5f, 0, 2);
 		GameObject inside = Solid ("InsideBus", bus);
+		Solid ("OutsideBus", bus).transform.localPosition = new Vector3 (-2.5f, 0, 2);
 		GameObject passenger = Animated (kind == 3 ? "School girl" : "InsidePassenger", bus, "AlightingPassenger");
 		PassengerAI ai = passenger.AddComponent<PassengerAI> ();
 		ai.WalkingSpeed = 0.02f;
@@ -221,7 +224,7 @@ public static class Scenes {
 		return post;
 	}
 
-	public static void Level () {
+	static void Level () {
 		GameObject gameManager = Make ("GameManager");
 		GameControlManager manager = gameManager.AddComponent<GameControlManager> ();
 		manager.AllBus = new GameObject[3];
@@ -323,7 +326,9 @@ public static class Scenes {
 		}
 		manager.AllBusStop = new GameObject[] { stop };
 		manager.NumberOfBusStop = 1;
-		Solid ("OutsideBus", stop);
+		GameObject marker = Make ("StopMarker", stop);
+		marker.AddComponent<MeshRenderer> ();
+		marker.AddComponent<testRender> ();
 		Solid ("SideCollider", null, "SideCollider");
 		Solid ("Divider", null, "Divider");
 		Solid ("SpeedBreaker", null, "SpeedBreaker");
@@ -338,6 +343,7 @@ public static class Scenes {
 		crossing.NumberOfSingal = 2;
 		crossing.AllSignalPost = new GameObject[] { Post ("ZebraPost1", zebra, 5).gameObject, Post ("ZebraPost2", zebra, -5).gameObject };
 		GameObject walker = Animated ("Pedestrian");
+		walker.transform.rotation = Quaternion.Euler (0, 90, 0);
 		WalkingPeopleAI people = walker.AddComponent<WalkingPeopleAI> ();
 		people.ParentTrafficSystem = lights;
 		people.SignalPost = signal.AllSignalPost[1];

@@ -78,7 +78,10 @@ public class LevelTests : Scene {
 		Host.Frame ();
 		Assert.False (GameControlManager.BusParked);
 		Assert.Equal (0.17578125f, stop.BusParkingSpot.renderer.material.color.g);
+		Assert.True (Find<MeshRenderer> ("StopMarker").enabled);
 		Assert.Equal (81, Park ());
+		Host.Frame ();
+		Assert.False (Find<MeshRenderer> ("StopMarker").enabled);
 		Assert.True (stop.isActive);
 		Assert.False (stop.BusParkingSpot.GetComponent<MeshRenderer> ().enabled);
 	}
@@ -114,7 +117,6 @@ public class LevelTests : Scene {
 	[InlineData (12, 280, 500)]
 	[InlineData (19, 230, 650)]
 	public void ScoreIsAddedByTimeLeftAndTheClearedLevelsBand (int level, int timeLeft, int added) {
-		Host.Register ("Level20", Scenes.Level);
 		PlayerPrefs.SetInt ("bus_simulation_score", 1000);
 		StartLevel (1, level, level + 1);
 		LevelTimer.missionTime = timeLeft + 5;
@@ -124,7 +126,6 @@ public class LevelTests : Scene {
 
 	[Fact]
 	public void Level20ShowsTheGameCompleteScreenAndAnUnlockPlaysThePrompt () {
-		Host.Register ("Level20", Scenes.Level);
 		BusSelectionManager.selected_bus = 1;
 		LevelSelectionManager.selected_level = 19;
 		LevelSelectionManager.UnlockedLevelNumber = 20;
@@ -158,6 +159,8 @@ public class LevelTests : Scene {
 		Assert.Contains ("Exit", passenger.animation.played);
 		Scenes.Contact ("InsidePassenger", "OnTriggerEnter", "OutsideBus");
 		Vector3 door = passenger.transform.position;
+		Vector3 fromBus = door - manager.AllBus[0].transform.position;
+		Assert.True (Vector3.Dot (fromBus, fromBus) < 25);
 		Host.Run (2.1f);
 		Assert.Null (passenger.transform.parent);
 		Assert.NotEqual (door.z, passenger.transform.position.z);

@@ -41,7 +41,8 @@ public class RoadTests : Scene {
 		Host.Run (1);
 		Assert.True (TrafficSignal.is_character_moving);
 		Assert.Equal (Signal.Red, Post ("SignalPost1").SignalLight);
-		Assert.Equal (51 * 0.014f, walker.position.z, 3);
+		Assert.Equal (51 * 0.014f, walker.position.x, 3);
+		Assert.Equal (0f, walker.position.z, 3);
 		Assert.Contains ("Walk", walker.animation.played);
 		StopPedestrian ();
 		Vector3 stopped = walker.position;
@@ -52,6 +53,10 @@ public class RoadTests : Scene {
 		Scenes.Contact ("Pedestrian", "OnTriggerEnter", "Bus1");
 		Host.Frame ();
 		Assert.False (GameControlManager.isLevelFailed);
+		Host.Run (61);
+		Vector3 back = walker.position - stopped;
+		Assert.True (back.x < -0.1f);
+		Assert.Equal (0f, back.z, 3);
 	}
 
 	[Fact]
