@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// While enabled, turns this object's mesh off and on every interval seconds; disabling it leaves
+/// While enabled, turns this object's mesh off and on every half second; disabling it leaves
 /// the mesh shown.
 /// </summary>
 public class Blink : MonoBehaviour {
 
-	public float interval = 0.5f;
+	const float interval = 0.5f;
 	float timer;
 
 	void Update () {
