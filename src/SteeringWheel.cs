@@ -22,17 +22,18 @@ public class SteeringWheel : MonoBehaviour {
 	
 	int touchId = -1;
 
-	int screenAspectRatio;
-	int textureAspectRatio;
+	float screenAspectRatio;
+	float textureAspectRatio;
 
 
 	void Start () {
 		
-		// Integer division: a 1920x1080 screen gives 1, and a texture taller than wide gives 0.
-		screenAspectRatio = Screen.width / Screen.height;
-		textureAspectRatio = wheelTexture.width / wheelTexture.height;
-		int height;
-		int width;
+		// Float division: a 1920x1080 screen gives 1.78, and a texture taller than wide gives
+		// less than 1.
+		screenAspectRatio = (float)Screen.width / Screen.height;
+		textureAspectRatio = (float)wheelTexture.width / wheelTexture.height;
+		float height;
+		float width;
 		
 		if (textureAspectRatio >= screenAspectRatio)
 		{
@@ -42,7 +43,6 @@ public class SteeringWheel : MonoBehaviour {
 		else
 		{
 			width = Screen.width;
-			// A texture ratio of 0 makes this divide by zero.
 			height = width / textureAspectRatio;
 		}
 		wheelBeingHeld = false;

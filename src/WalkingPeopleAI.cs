@@ -70,8 +70,12 @@ public class WalkingPeopleAI : MonoBehaviour
 			walking_people_status = WalkingPeopleStatus.walk;
 			transform.Translate (new Vector3 (0, 0, 0.014f));
 		} else {
+			// Only a pedestrian that was walking clears the shared flag, so an idle one does not
+			// end another's crossing.
+			if (walking_people_status == WalkingPeopleStatus.walk) {
+				TrafficSignal.is_character_moving = false;
+			}
 			walking_people_status = WalkingPeopleStatus.idle;
-			TrafficSignal.is_character_moving = false;
 		}
 		
 	}

@@ -127,6 +127,15 @@ public class DrivingTests : Scene {
 	}
 
 	[Fact]
+	public void AWheelTextureTallerThanWideIsLaidOutByItsTrueRatio () {
+		GameObject wheel = Scenes.Make ("TallWheel");
+		wheel.AddComponent<SteeringWheel> ().wheelTexture = new Texture2D (128, 256);
+		Touch (209.33f, 458.33f, TouchPhase.Began);
+		Touch (309.33f, 408.33f, TouchPhase.Moved);
+		Assert.Equal (0.18f, SteeringWheel.GetAngle (), 3);
+	}
+
+	[Fact]
 	public void TheCameraFollowsTheBusFromBehindOrAboveOrTheDriversSeat () {
 		GameControlManager manager = StartLevel ();
 		SmoothFollow follow = manager.BusBackCamera.GetComponent<SmoothFollow> ();

@@ -60,6 +60,20 @@ public class RoadTests : Scene {
 	}
 
 	[Fact]
+	public void AnIdlePedestrianDoesNotEndAnothersCrossing () {
+		StartLevel ();
+		GameObject idle = Scenes.Make ("IdleWalker");
+		idle.AddComponent<Animation> ();
+		WalkingPeopleAI people = idle.AddComponent<WalkingPeopleAI> ();
+		people.ParentTrafficSystem = Find ("TrafficSystem");
+		people.SignalPost = Find ("ZebraPost1");
+		Host.Run (1);
+		Assert.False (people.move);
+		Assert.True (TrafficSignal.is_character_moving);
+		Assert.Equal (Signal.Red, Post ("SignalPost1").SignalLight);
+	}
+
+	[Fact]
 	public void TheZebraCrossingKeepsItsCurrentPostGreen () {
 		StartLevel ();
 		Host.Run (31);
