@@ -24,11 +24,10 @@ public class BusBackCheckTraffic : MonoBehaviour {
 
 			Vector3 busforwardDir = GameObject.FindGameObjectWithTag("PlayerBus").transform.TransformDirection(Vector3.forward);
 			
-			// Signal position is the light's world position plus the signal's local offset, then
-			// made a unit vector from the bus.
-			Vector3 target = (Light.transform.position + thisSignal.transform.localPosition - GameObject.FindGameObjectWithTag("PlayerBus").transform.position).normalized;
+			// The signal's world position, made a unit vector from the bus.
+			Vector3 target = (thisSignal.transform.position - GameObject.FindGameObjectWithTag("PlayerBus").transform.position).normalized;
 			
-			Debug.Log(Light.transform.position + thisSignal.transform.localPosition);
+			Debug.Log(thisSignal.transform.position);
 			Debug.Log(Vector3.Dot(busforwardDir,target));
 			
 			// Exact equality with 1 only holds when the bus points straight at the signal; any

@@ -42,7 +42,7 @@ public class LevelSelectionManager : MonoBehaviour {
 						NextButton.SetActive (true);
 				}
 				else {
-						NextButton.SetActive(true);
+						NextButton.SetActive(false);
 					  }
 
 				for (int i=0; i<AllLevelButtons.Length; i++) {

@@ -60,7 +60,7 @@ public class SteeringControl : MonoBehaviour {
 			if((Screen.width < 1281 || Screen.height < 801)){
 				
 				rect = new Rect(20,(Screen.height-400),450,450);
-				touchrect = new Rect(10,(Screen.height - 315), 455,455);  
+				touchrect = new Rect(10,(Screen.height - 410), 455,455);  
 			}
 		}
 		//iPad
@@ -178,9 +178,8 @@ public class SteeringControl : MonoBehaviour {
 			
 			if (touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended  ) {
 				
-				// Lifting any finger inside the area releases the wheel, even if it is not the
-				// steering finger.
-				if((touch.fingerId == fingerid && touchrect.Contains(touchCoord))||(touchrect.Contains(touchCoord))){
+				// Lifting the steering finger inside the area releases the wheel.
+				if(touch.fingerId == fingerid && touchrect.Contains(touchCoord)){
 				fingerid = -1;
 				returning = true;
 				

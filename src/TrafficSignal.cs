@@ -45,8 +45,9 @@ public class TrafficSignal : MonoBehaviour {
 		if(timer >=  25.0f)
 		{
 			// The loop above resets this post to green each frame before this line sets yellow, so
-			// yellow holds only because it is written last.
-			AllSignalPost[currentSignal].GetComponent<SignalPost>().SignalLight = Signal.Yellow;
+			// yellow holds only because it is written last. A crossing keeps it red.
+			if(!is_character_moving)
+				AllSignalPost[currentSignal].GetComponent<SignalPost>().SignalLight = Signal.Yellow;
 			if(timer >= 30.0f)
 			{
 				// Wraps to post 0; NumberOfSingal must match the array length or indexing can
