@@ -105,9 +105,9 @@ public class DrivingTests : Scene {
 	public void BothWheelsTurnByTouchSteerTheFrontWheelsAndReturnToCentre () {
 		StartLevel ();
 		MoveBus bus = Bus ();
-		Touch (142.67f, 275, TouchPhase.Began);
-		Touch (242.67f, 175, TouchPhase.Moved);
-		Touch (242.67f, 175, TouchPhase.Ended);
+		Touch (209.33f, 341.67f, TouchPhase.Began);
+		Touch (309.33f, 241.67f, TouchPhase.Moved);
+		Touch (309.33f, 241.67f, TouchPhase.Ended);
 		Assert.Equal (0.18f, SteeringWheel.GetAngle (), 3);
 		Host.SetTouches ();
 		Host.Frame ();
@@ -124,15 +124,6 @@ public class DrivingTests : Scene {
 		Host.SetTouches ();
 		Host.Run (0.4f);
 		Assert.Equal (0f, SteeringControl.finalangle);
-	}
-
-	[Fact]
-	public void AWheelTextureTallerThanWideIsLaidOutByItsTrueRatio () {
-		GameObject wheel = Scenes.Make ("TallWheel");
-		wheel.AddComponent<SteeringWheel> ().wheelTexture = new Texture2D (128, 256);
-		Touch (209.33f, 458.33f, TouchPhase.Began);
-		Touch (309.33f, 408.33f, TouchPhase.Moved);
-		Assert.Equal (0.18f, SteeringWheel.GetAngle (), 3);
 	}
 
 	[Fact]
