@@ -20,9 +20,9 @@ public class SoundManager : MonoBehaviour {
 	public AudioClip Idleclip ;
 	private bool engine_start = true;
 
-	private bool is_idle_sound_playing = true;
+	private bool play_idle_sound = true;
 
-       private bool is_losesound_playing ;
+       private bool play_lose_sound ;
 
 	void awake () {
 
@@ -77,7 +77,7 @@ public class SoundManager : MonoBehaviour {
            idleaudiosource.volume = 1.0f;
 
            // Arms the lose sound so it plays once per level failure.
-           is_losesound_playing = true;
+           play_lose_sound = true;
 	}
 	
 	// Update is called once per frame
@@ -94,16 +94,16 @@ public class SoundManager : MonoBehaviour {
 				audiosource.Play();
 				engine_start = false;
 			}
-			is_idle_sound_playing = true;
+			play_idle_sound = true;
 		}
 		else
 		{
 			// Starting the idle loop only on the change to standing still, as the engine loop
 			// above.
-			if(is_idle_sound_playing  )
+			if(play_idle_sound  )
 			{
 				idleaudiosource.Play();
-				is_idle_sound_playing = false ;
+				play_idle_sound = false ;
 			}
 
 			audiosource.Stop();
@@ -111,7 +111,7 @@ public class SoundManager : MonoBehaviour {
 		}
 
 		// Flags are cleared after playing so each event sounds once; the lose flag is never
-		// cleared here, so is_losesound_playing guards it instead.
+		// cleared here, so play_lose_sound guards it instead.
 		if(BusCollision.is_collision_happened)
 		{
 
@@ -127,9 +127,9 @@ public class SoundManager : MonoBehaviour {
 
 		if(GameControlManager.isLevelFailed )
 		{
-			if(is_losesound_playing ){
+			if(play_lose_sound ){
 				loseaudiosource.Play();
-				is_losesound_playing = false;
+				play_lose_sound = false;
 			}
 		}
 
